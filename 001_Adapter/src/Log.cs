@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+
+namespace Adapter
+{
+    /// <summary>
+    /// Writes to Adapter.log in the current working directory unless SetLogPath is called first.
+    /// </summary>
+    public class Log
+    {
+        ~Log() 
+        {
+        }
+        public Log()
+        {
+        }
+        /// <summary>
+        /// This only takes effect before the first write, because the writer is opened once and
+        /// then reused.
+        /// </summary>
+        public void SetLogPath(string LogPath)
+        {
+            m_LogPath = LogPath;
+        }
+        public void WriteInfo(string message)
+        {
+            if (m_logResponder == null)
+            {
+                m_logResponder = new StreamWriter(m_LogPath, true);
+            }
+
+            // The message is passed as an argument, so braces inside it are not read as format
+            // items.
+            WriteInfo("{0}", message);
+        }
+        public void WriteInfo(string format, params object[] obj)
+        {
+            if (m_logResponder == null)
+            {
+                m_logResponder = new StreamWriter(m_LogPath, true);
+            }
+            // Write errors are swallowed, but an error from opening the file above is not.
+            try
+            {
+                m_logResponder.WriteLine(string.Format("[{0}] {1}", DateTime.Now, string.Format(format, obj)));
+                m_logResponder.Flush();
+            }
+            catch
+            {
+
+            }
+        }
+        private string m_LogPath = ".\\Adapter.log";
+        private StreamWriter m_logResponder;
+    }
+}

@@ -6,7 +6,7 @@ using IXVEVO;
 namespace Adapter
 {
     /// <summary>
-    /// Wraps a vendor plug-in that implements HP.IFirmwareInstall20. Every call made before a
+    /// Wraps a vendor plug-in that implements IXVEVO.IFirmwareInstall20. Every call made before a
     /// successful LoadVendorDll returns a SERVER_ERROR result instead of throwing.
     /// </summary>
     public class CAdapter
@@ -47,7 +47,7 @@ namespace Adapter
                 {
                     // The interface is matched by its full name, so a type that only implements
                     // IFirmwareInstall is skipped.
-                    if (asmTypes[i].GetInterface("HP.IFirmwareInstall20") != null)
+                    if (asmTypes[i].GetInterface("IXVEVO.IFirmwareInstall20") != null)
                     {
                         // The type needs a public parameterless constructor, or CreateInstance
                         // throws.
@@ -59,7 +59,7 @@ namespace Adapter
             }
             if (!bResult)
             {
-                m_Log.WriteInfo("{0} Find HP.IFirmwareInstall20 Interface Failed\n", m_strDllPath);
+                m_Log.WriteInfo("{0} Find IXVEVO.IFirmwareInstall20 Interface Failed\n", m_strDllPath);
             }
             return bResult;
         }

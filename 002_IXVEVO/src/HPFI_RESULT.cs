@@ -56,5 +56,10 @@ namespace IXVEVO
         /// Firmware is not connected and firmware info is unavailable
         /// </summary>
         VERSION_UNAVAILABLE,
+        
+        /// <summary>
+        /// No firmware install library is loaded, so the request could not be passed on
+        /// </summary>
+        SERVER_ERROR,
     }
 }

@@ -24,7 +24,7 @@ namespace VendorPlugin
                 return Failure(HPFI_RESULT.PACKAGED_FIRMWARE_MISSING, PackageFile + " not found");
             }
             string[] lines = File.ReadAllLines(PackageFile);
-            return Info(lines[0], HPFI_RESULT.SUCCESS, lines[1], lines[2]);
+            return Info(lines[0], lines[1], lines[2]);
         }
 
         public FirmwareInfo InstalledFirmwareInfo()
@@ -34,7 +34,7 @@ namespace VendorPlugin
                 return Failure(HPFI_RESULT.DEVICE_NOT_CONNECTED, DeviceFile + " not found");
             }
             string[] lines = File.ReadAllLines(DeviceFile);
-            return Info(string.Empty, HPFI_RESULT.SUCCESS, lines[0], lines[1]);
+            return Info(string.Empty, lines[0], lines[1]);
         }
 
         public FirmwareInfo Install()
@@ -85,11 +85,11 @@ namespace VendorPlugin
             return packaged;
         }
 
-        private static FirmwareInfo Info(string name, HPFI_RESULT result, string version, string date)
+        private static FirmwareInfo Info(string name, string version, string date)
         {
             FirmwareInfo info = new FirmwareInfo();
             info.Name = name;
-            info.Result = result;
+            info.Result = HPFI_RESULT.SUCCESS;
             info.Version = FirmwareVersion.Parse(version);
             info.Date = DateTime.ParseExact(date, "yyyy-MM-dd", CultureInfo.InvariantCulture);
             info.ErrorMsg = string.Empty;

@@ -124,11 +124,7 @@ namespace Adapter.Tests
             log.SetLogPath(second);
             log.WriteInfo("still first");
 
-            string[] lines;
-            using (StreamReader reader = new StreamReader(new FileStream(first, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                lines = reader.ReadToEnd().TrimEnd().Split('\n');
-            }
+            string[] lines = File.ReadAllLines(first);
             Assert.Equal(3, lines.Length);
             Match match = Regex.Match(lines[0], @"^\[([^\]]+)\] braces \{0\} stay$");
             Assert.True(match.Success, lines[0]);

@@ -260,11 +260,17 @@ namespace IXVEVO
         /// </summary>
         /// <param name="version">A string comprised of two to five version components separated by periods.</param>
         /// <exception cref="T:System.ArgumentNullException"><paramref name="version"/> is undefined</exception>
+        /// <exception cref="T:System.FormatException"><paramref name="version"/> is not in a valid format</exception>
         /// <filterpriority>1</filterpriority>
         public FirmwareVersion(string version)
         {
-            // A null string throws ArgumentNullException from Parse before any field is written.
+            // A null string throws ArgumentNullException from Parse, and badly formed text throws
+            // FormatException, before any field is written.
             FirmwareVersion v = FirmwareVersion.Parse(version);
+            if (v == null)
+            {
+                throw new FormatException("\"" + version + "\" is not two to five non-negative integers separated by periods");
+            }
             this._Major = v.Major;
             this._Minor = v.Minor;
             this._Build = v.Build;

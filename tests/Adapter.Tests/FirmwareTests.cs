@@ -32,6 +32,7 @@ namespace Adapter.Tests
             Assert.Null(FirmwareVersion.Parse(text));
             Assert.False(FirmwareVersion.TryParse(text, out result));
             Assert.Null(result);
+            Assert.Throws<FormatException>(() => new FirmwareVersion(text));
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace Adapter
         {
             if (m_logResponder == null)
             {
-                m_logResponder = new StreamWriter(m_LogPath, true);
+                m_logResponder = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             }
 
             // The message is passed as an argument, so braces inside it are not read as format
@@ -37,11 +37,13 @@ namespace Adapter
         {
             if (m_logResponder == null)
             {
-                m_logResponder = new StreamWriter(m_LogPath, true);
+                m_logResponder = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             }
-            // Write errors are swallowed, but an error from opening the file above is not.
+            // Write errors are swallowed, but an error from opening the file above is not. Other
+            // writers may share the file, so each line goes to its current end.
             try
             {
+                m_logResponder.BaseStream.Seek(0, SeekOrigin.End);
                 m_logResponder.WriteLine(string.Format("[{0}] {1}", DateTime.Now, string.Format(format, obj)));
                 m_logResponder.Flush();
             }

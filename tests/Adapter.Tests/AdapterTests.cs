@@ -123,14 +123,20 @@ namespace Adapter.Tests
             log.WriteInfo("{0}-{1}", 1, 2);
             log.SetLogPath(second);
             log.WriteInfo("still first");
+            Log other = new Log();
+            other.SetLogPath(first);
+            other.WriteInfo("other");
+            log.WriteInfo("after other");
 
             string[] lines = File.ReadAllLines(first);
-            Assert.Equal(3, lines.Length);
+            Assert.Equal(5, lines.Length);
             Match match = Regex.Match(lines[0], @"^\[([^\]]+)\] braces \{0\} stay$");
             Assert.True(match.Success, lines[0]);
             Assert.True(DateTime.TryParse(match.Groups[1].Value, out DateTime _));
             Assert.EndsWith("] 1-2", lines[1]);
             Assert.EndsWith("] still first", lines[2]);
+            Assert.EndsWith("] other", lines[3]);
+            Assert.EndsWith("] after other", lines[4]);
             Assert.False(File.Exists(second));
         }
     }

@@ -101,9 +101,7 @@ namespace Adapter
 
                 return info;
             }
-            // This cast throws InvalidCastException if the loaded object does not also implement
-            // IFirmwareInstall.
-            return ((IFirmwareInstall)m_Install20Object).PackagedFirmwareInfo();
+            return m_Install20Object.PackagedFirmwareInfo();
         }
         public FirmwareInfo InstalledFirmwareInfo()
         {
@@ -121,7 +119,7 @@ namespace Adapter
 
                 return info;
             }
-            return ((IFirmwareInstall)m_Install20Object).InstalledFirmwareInfo();
+            return m_Install20Object.InstalledFirmwareInfo();
         }
         public FirmwareInfo Install()
         {

@@ -24,9 +24,9 @@ namespace Adapter
         }
         public void WriteInfo(string message)
         {
-            if (m_logResponder == null)
+            if (m_logWriter == null)
             {
-                m_logResponder = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
+                m_logWriter = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             }
 
             // The message is passed as an argument, so braces inside it are not read as format
@@ -35,17 +35,17 @@ namespace Adapter
         }
         public void WriteInfo(string format, params object[] obj)
         {
-            if (m_logResponder == null)
+            if (m_logWriter == null)
             {
-                m_logResponder = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
+                m_logWriter = new StreamWriter(new FileStream(m_LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             }
             // Write errors are swallowed, but an error from opening the file above is not. Other
             // writers may share the file, so each line goes to its current end.
             try
             {
-                m_logResponder.BaseStream.Seek(0, SeekOrigin.End);
-                m_logResponder.WriteLine(string.Format("[{0}] {1}", DateTime.Now, string.Format(format, obj)));
-                m_logResponder.Flush();
+                m_logWriter.BaseStream.Seek(0, SeekOrigin.End);
+                m_logWriter.WriteLine(string.Format("[{0}] {1}", DateTime.Now, string.Format(format, obj)));
+                m_logWriter.Flush();
             }
             catch
             {
@@ -53,6 +53,6 @@ namespace Adapter
             }
         }
         private string m_LogPath = ".\\Adapter.log";
-        private StreamWriter m_logResponder;
+        private StreamWriter m_logWriter;
     }
 }

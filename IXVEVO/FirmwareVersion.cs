@@ -115,7 +115,7 @@ namespace IXVEVO
 
         #region Constructors
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:System.FirmwareVersion"></see> class using the specified major, minor, build, revision, and optional values, if build, revision, and optional values are defined.
+        /// Initializes a new instance of the <see cref="T:IXVEVO.FirmwareVersion"></see> class using the specified major, minor, build, revision, and optional values, if build, revision, and optional values are defined.
         /// </summary>
         /// <param name="major">The major version number.</param>
         /// <param name="minor">The minor version number.</param>
@@ -162,7 +162,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:System.FirmwareVersion"></see> class using the specified major, minor, build, and revision values if build and revision are defined.
+        /// Initializes a new instance of the <see cref="T:IXVEVO.FirmwareVersion"></see> class using the specified major, minor, build, and revision values if build and revision are defined.
         /// </summary>
         /// <param name="major">The major version number.</param>
         /// <param name="minor">The minor version number.</param>
@@ -200,7 +200,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:System.FirmwareVersion"></see> class using the specified major, minor, and build values if build is not undefined.
+        /// Initializes a new instance of the <see cref="T:IXVEVO.FirmwareVersion"></see> class using the specified major, minor, and build values if build is not undefined.
         /// </summary>
         /// <param name="major">The major version number.</param>
         /// <param name="minor">The minor version number.</param>
@@ -231,7 +231,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:System.FirmwareVersion"></see> class using the specified major and minor values.
+        /// Initializes a new instance of the <see cref="T:IXVEVO.FirmwareVersion"></see> class using the specified major and minor values.
         /// </summary>
         /// <param name="major">The major version number.</param>
         /// <param name="minor">The minor version number.</param>
@@ -256,7 +256,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Initializes a new instance of the System.FirmwareVersion(major, minor, build, revision, optional) class using the specified string.
+        /// Initializes a new instance of the IXVEVO.FirmwareVersion(major, minor, build, revision, optional) class using the specified string.
         /// </summary>
         /// <param name="version">A string comprised of two to five version components separated by periods.</param>
         /// <exception cref="T:System.ArgumentNullException"><paramref name="version"/> is undefined</exception>
@@ -279,7 +279,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Initializes a new instance of the System.FirmwareVersion class.
+        /// Initializes a new instance of the IXVEVO.FirmwareVersion class.
         /// </summary>
         /// <filterpriority>2</filterpriority>
         public FirmwareVersion()
@@ -293,10 +293,10 @@ namespace IXVEVO
 
         #region Public methods
         /// <summary>
-        /// Creates a new <see cref="T:System.FirmwareVersion"></see> object whose value is a copy of the current <see cref="T:System.FirmwareVersion"></see> object.
+        /// Creates a new <see cref="T:IXVEVO.FirmwareVersion"></see> object whose value is a copy of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </summary>
         /// <returns>
-        /// A new <see cref="T:System.FirmwareVersion"></see> object whose values are a copy of the current <see cref="T:System.FirmwareVersion"></see> object.
+        /// A new <see cref="T:IXVEVO.FirmwareVersion"></see> object whose values are a copy of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </returns>
         /// <filterpriority>2</filterpriority>
         public object Clone()
@@ -314,13 +314,13 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Compares the current <see cref="T:System.FirmwareVersion"></see> object to a specified object.
+        /// Compares the current <see cref="T:IXVEVO.FirmwareVersion"></see> object to a specified object.
         /// </summary>
-        /// <param name="obj">An object that evaluates to a <see cref="T:System.FirmwareVersion"></see>.</param>
+        /// <param name="obj">An object that evaluates to a <see cref="T:IXVEVO.FirmwareVersion"></see>.</param>
         /// <returns>
-        /// A signed integer that indicates the relative values of the two objects, as shown in the following table.Return ValueDescriptionA negative integerThe current <see cref="T:System.FirmwareVersion"></see> object is a version before <paramref name="obj"/>.ZeroThe current <see cref="T:System.FirmwareVersion"></see> object is the same version as <paramref name="obj"/>.A positive integerThe current <see cref="T:System.FirmwareVersion"></see> object is a version subsequent to <paramref name="obj"/>.-or-<paramref name="obj"/> is null.
+        /// A signed integer that indicates the relative values of the two objects, as shown in the following table.Return ValueDescriptionA negative integerThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is a version before <paramref name="obj"/>.ZeroThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is the same version as <paramref name="obj"/>.A positive integerThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is a version subsequent to <paramref name="obj"/>.-or-<paramref name="obj"/> is null.
         /// </returns>
-        /// <exception cref="T:System.ArgumentException"><paramref name="obj"/> is not a <see cref="T:System.FirmwareVersion"></see>.</exception>
+        /// <exception cref="T:System.ArgumentException"><paramref name="obj"/> is not a <see cref="T:IXVEVO.FirmwareVersion"></see>.</exception>
         /// <filterpriority>1</filterpriority>
         public int CompareTo(object obj)
         {
@@ -349,11 +349,11 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Compares the current instance with a specified <see cref="T:System.FirmwareVersion"></see> object and indicates whether the current instance is earlier than, the same as, or later than the specified <see cref="T:System.FirmwareVersion"></see> object.
+        /// Compares the current instance with a specified <see cref="T:IXVEVO.FirmwareVersion"></see> object and indicates whether the current instance is earlier than, the same as, or later than the specified <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </summary>
-        /// <param name="other">A <see cref="T:System.FirmwareVersion"></see> object.</param>
+        /// <param name="other">A <see cref="T:IXVEVO.FirmwareVersion"></see> object.</param>
         /// <returns>
-        /// A signed number that indicates the relative values of the two objects, as shown in the following table.Return ValueDescriptionA negative integerThe current <see cref="T:System.FirmwareVersion"></see> object is a version before <paramref name="other"/>.ZeroThe current <see cref="T:System.FirmwareVersion"></see> object is the same version as <paramref name="other"/>.A positive integerThe current <see cref="T:System.FirmwareVersion"></see> object is a version subsequent to <paramref name="other"/>.-or-<paramref name="other"/> is null.
+        /// A signed number that indicates the relative values of the two objects, as shown in the following table.Return ValueDescriptionA negative integerThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is a version before <paramref name="other"/>.ZeroThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is the same version as <paramref name="other"/>.A positive integerThe current <see cref="T:IXVEVO.FirmwareVersion"></see> object is a version subsequent to <paramref name="other"/>.-or-<paramref name="other"/> is null.
         /// </returns>
         /// <filterpriority>2</filterpriority>
         public int CompareTo(FirmwareVersion other)
@@ -377,11 +377,11 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Returns a value indicating whether the current <see cref="T:System.FirmwareVersion"></see> object is equal to a specified object.
+        /// Returns a value indicating whether the current <see cref="T:IXVEVO.FirmwareVersion"></see> object is equal to a specified object.
         /// </summary>
-        /// <param name="obj">The object to compare with the current <see cref="T:System.FirmwareVersion"></see> object or null.</param>
+        /// <param name="obj">The object to compare with the current <see cref="T:IXVEVO.FirmwareVersion"></see> object or null.</param>
         /// <returns>
-        /// true if the current <see cref="T:System.FirmwareVersion"></see> object and <paramref name="obj"/> are both <see cref="T:System.FirmwareVersion"></see> objects, and every component of the current <see cref="T:System.FirmwareVersion"></see> object matches the corresponding component of <paramref name="obj"/>; otherwise, false.
+        /// true if the current <see cref="T:IXVEVO.FirmwareVersion"></see> object and <paramref name="obj"/> are both <see cref="T:IXVEVO.FirmwareVersion"></see> objects, and every component of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object matches the corresponding component of <paramref name="obj"/>; otherwise, false.
         /// </returns>
         /// <filterpriority>2</filterpriority>
         [SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly")]
@@ -399,11 +399,11 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Returns a value indicating whether the current <see cref="T:System.FirmwareVersion"></see> object is equal to a specified object.
+        /// Returns a value indicating whether the current <see cref="T:IXVEVO.FirmwareVersion"></see> object is equal to a specified object.
         /// </summary>
-        /// <param name="obj">The object to compare with the current <see cref="T:System.FirmwareVersion"></see> object or null.</param>
+        /// <param name="obj">The object to compare with the current <see cref="T:IXVEVO.FirmwareVersion"></see> object or null.</param>
         /// <returns>
-        /// true if the current <see cref="T:System.FirmwareVersion"></see> object and <paramref name="obj"/> represet the same version number; otherwise, false.
+        /// true if the current <see cref="T:IXVEVO.FirmwareVersion"></see> object and <paramref name="obj"/> represet the same version number; otherwise, false.
         /// </returns>
         public bool Equals(FirmwareVersion obj)
         {
@@ -417,10 +417,10 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Converts the value of the current <see cref="T:System.FirmwareVersion"></see> object to its equivalent <see cref="T:System.String"></see> representation.
+        /// Converts the value of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object to its equivalent <see cref="T:System.String"></see> representation.
         /// </summary>
         /// <returns>
-        /// The <see cref="T:System.String"></see> representation of the values of the major, minor, build, revision, and optional components of the current <see cref="T:System.FirmwareVersion"></see> object, as depicted in the following format. Each component is separated by a period character ('.'). Square brackets ('[' and ']') indicate a component that will not appear in the return value if the component is not defined:major.minor[.build[.revision[.optional]]]For example, if you create a <see cref="T:System.FirmwareVersion"></see> object using the constructor FirmwareVersion(1,1,1,1,1), the returned string is "1.1.1.1.1".
+        /// The <see cref="T:System.String"></see> representation of the values of the major, minor, build, revision, and optional components of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object, as depicted in the following format. Each component is separated by a period character ('.'). Square brackets ('[' and ']') indicate a component that will not appear in the return value if the component is not defined:major.minor[.build[.revision[.optional]]]For example, if you create a <see cref="T:IXVEVO.FirmwareVersion"></see> object using the constructor FirmwareVersion(1,1,1,1,1), the returned string is "1.1.1.1.1".
         /// </returns>
         /// <filterpriority>2</filterpriority>
         public override string ToString()
@@ -437,13 +437,13 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Converts the value of the current <see cref="T:System.FirmwareVersion"></see> object to its equivalent <see cref="T:System.String"></see> representation. A specified count indicates the number of components to return.
+        /// Converts the value of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object to its equivalent <see cref="T:System.String"></see> representation. A specified count indicates the number of components to return.
         /// </summary>
         /// <param name="fieldCount">The number of components to return. The <paramref name="fieldCount"/> ranges from 0 to 5.</param>
         /// <returns>
-        /// The <see cref="T:System.String"></see> representation of the values of the major, minor, build, revision, and optional components of the current <see cref="T:System.FirmwareVersion"></see> object, each separated by a period character ('.'). The <paramref name="fieldCount"/> parameter determines how many components are returned.fieldCountReturn valueFormat0An empty string ("")1major2major.minor3major.minor.build4major.minor.build.revision5major.minor.build.revision.optionalFor example, if you create <see cref="T:System.FirmwareVersion"></see> using the constructor FirmwareVersion(1,1,1,1,1), ToString(4) returns "1.1.1.1".
+        /// The <see cref="T:System.String"></see> representation of the values of the major, minor, build, revision, and optional components of the current <see cref="T:IXVEVO.FirmwareVersion"></see> object, each separated by a period character ('.'). The <paramref name="fieldCount"/> parameter determines how many components are returned.fieldCountReturn valueFormat0An empty string ("")1major2major.minor3major.minor.build4major.minor.build.revision5major.minor.build.revision.optionalFor example, if you create <see cref="T:IXVEVO.FirmwareVersion"></see> using the constructor FirmwareVersion(1,1,1,1,1), ToString(4) returns "1.1.1.1".
         /// </returns>
-        /// <exception cref="T:System.ArgumentException"><paramref name="fieldCount"/> equals 3, and the <see cref="P:System.FirmwareVersion.Build"></see> property is not defined.-or-<paramref name="fieldCount"/> equals 4, and the <see cref="P:System.FirmwareVersion.Revision"></see> property is not defined.-or-fieldCount equals 5, and the <see cref="P:System.FirmwareVersion.Optional"></see> property is not defined.-or-<paramref name="fieldCount"/> is greater than 5.-or-<paramref name="fieldCount"/> is less than 0.</exception>
+        /// <exception cref="T:System.ArgumentException"><paramref name="fieldCount"/> equals 3, and the <see cref="P:IXVEVO.FirmwareVersion.Build"></see> property is not defined.-or-<paramref name="fieldCount"/> equals 4, and the <see cref="P:IXVEVO.FirmwareVersion.Revision"></see> property is not defined.-or-fieldCount equals 5, and the <see cref="P:IXVEVO.FirmwareVersion.Optional"></see> property is not defined.-or-<paramref name="fieldCount"/> is greater than 5.-or-<paramref name="fieldCount"/> is less than 0.</exception>
         /// <filterpriority>2</filterpriority>
         public string ToString(int fieldCount)
         {
@@ -477,7 +477,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Returns a hash code for the current <see cref="T:System.FirmwareVersion"></see> object.
+        /// Returns a hash code for the current <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </summary>
         /// <returns>
         /// A 32-bit signed integer hash code.
@@ -494,7 +494,7 @@ namespace IXVEVO
 
         #region Operators
         /// <summary>
-        /// Determines whether two specified <see cref="T:System.FirmwareVersion"></see> objects are equal.
+        /// Determines whether two specified <see cref="T:IXVEVO.FirmwareVersion"></see> objects are equal.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -515,7 +515,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Determines whether two specified <see cref="T:System.FirmwareVersion"></see> objects are not equal.
+        /// Determines whether two specified <see cref="T:IXVEVO.FirmwareVersion"></see> objects are not equal.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -531,7 +531,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Determines whether a specified <see cref="T:System.FirmwareVersion"></see> object precedes another specified <see cref="T:System.FirmwareVersion"></see>.
+        /// Determines whether a specified <see cref="T:IXVEVO.FirmwareVersion"></see> object precedes another specified <see cref="T:IXVEVO.FirmwareVersion"></see>.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -550,7 +550,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Determines whether a specified <see cref="T:System.FirmwareVersion"></see> object precedes or is the same version as another specified <see cref="T:System.FirmwareVersion"></see>.
+        /// Determines whether a specified <see cref="T:IXVEVO.FirmwareVersion"></see> object precedes or is the same version as another specified <see cref="T:IXVEVO.FirmwareVersion"></see>.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -569,7 +569,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Determines whether a specified <see cref="T:System.FirmwareVersion"></see> object follows another specified <see cref="T:System.FirmwareVersion"></see> object.
+        /// Determines whether a specified <see cref="T:IXVEVO.FirmwareVersion"></see> object follows another specified <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -586,7 +586,7 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Determines whether a specified <see cref="T:System.FirmwareVersion"></see> object follows or is the same version as another specified <see cref="T:System.FirmwareVersion"></see> object.
+        /// Determines whether a specified <see cref="T:IXVEVO.FirmwareVersion"></see> object follows or is the same version as another specified <see cref="T:IXVEVO.FirmwareVersion"></see> object.
         /// </summary>
         /// <param name="v1">The first object.</param>
         /// <param name="v2">The second object.</param>
@@ -604,11 +604,11 @@ namespace IXVEVO
 
         #region Parsing methods
         /// <summary>
-        /// Converts the string representation of a firmware version to its <see cref="T:System.FirmwareVersion"></see> equivalent.
+        /// Converts the string representation of a firmware version to its <see cref="T:IXVEVO.FirmwareVersion"></see> equivalent.
         /// </summary>
         /// <param name="input">A string that contains a firmware version to convert.</param>
         /// <returns>
-        /// A <see cref="T:System.FirmwareVersion"></see> instance that is equivalent to the firmware version contained in <paramref name="input"/>, if the conversion succeeded, or null if the conversion failed. The conversion fails if the <paramref name="input"/> parameter is not in a valid format.
+        /// A <see cref="T:IXVEVO.FirmwareVersion"></see> instance that is equivalent to the firmware version contained in <paramref name="input"/>, if the conversion succeeded, or null if the conversion failed. The conversion fails if the <paramref name="input"/> parameter is not in a valid format.
         /// </returns>
         /// <exception cref="T:System.ArgumentNullException"><paramref name="input"/> is undefined.</exception>
         public static FirmwareVersion Parse(string input)
@@ -629,10 +629,10 @@ namespace IXVEVO
         }
 
         /// <summary>
-        /// Converts the string representation of a firmware version to its <see cref="T:System.FirmwareVersion"></see> equivalent and returns a value that indicates whether the conversion succeeded.
+        /// Converts the string representation of a firmware version to its <see cref="T:IXVEVO.FirmwareVersion"></see> equivalent and returns a value that indicates whether the conversion succeeded.
         /// </summary>
         /// <param name="input">A string that contains a firmware version to convert.</param>
-        /// <param name="result">When this method returns, contains a <see cref="T:System.FirmwareVersion"></see> instance that is equivalent to the firmware version contained in <paramref name="input"/>, if the conversion succeeded, or null if the conversion failed. The conversion fails if the <paramref name="input"/> parameter is not in a valid format. This parameter is passed uninitialized.</param>
+        /// <param name="result">When this method returns, contains a <see cref="T:IXVEVO.FirmwareVersion"></see> instance that is equivalent to the firmware version contained in <paramref name="input"/>, if the conversion succeeded, or null if the conversion failed. The conversion fails if the <paramref name="input"/> parameter is not in a valid format. This parameter is passed uninitialized.</param>
         /// <returns>
         /// true if <paramref name="input"/> was converted successfully; otherwise, false.
         /// </returns>
